@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// Opens the tutorial.
+/// </summary>
+public class StartCS : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+
+    /// <summary>
+    /// The scene name must match an entry in the build settings.
+    /// </summary>
+    public void Start1Click()
+    {
+        //シーン遷移
+        SceneManager.LoadScene("Tutorial");
+    }
+}
