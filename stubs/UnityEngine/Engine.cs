@@ -33,12 +33,13 @@ namespace UnityEngine
         public static void Step()
         {
             Time += StepSeconds;
+            // Taken before loading, so that work queued while the scene loads waits a step.
+            Action[] due = NextStep.ToArray();
+            NextStep.Clear();
             if (requested != null)
             {
                 Load();
             }
-            Action[] due = NextStep.ToArray();
-            NextStep.Clear();
             foreach (Action action in due)
             {
                 action();
