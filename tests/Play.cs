@@ -1,6 +1,7 @@
 // What the tests share: a new game as the player starts it, typed commands, and stepping until something happens.
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -11,7 +12,7 @@ static class Play
 {
     /// <summary>
     /// Starts the game with the scripts' flags at their first values, as a new process has them,
-    /// types the commands, and returns what the game has printed so far and goes on printing.
+    /// types the commands, and returns what the game prints from its start screen on.
     /// </summary>
     public static StringWriter Begin(params string[] commands)
     {
@@ -21,9 +22,9 @@ static class Play
         Timer.Stop = true;
         Timer.TimerInt = 30;
         Score.ScoreCount = 0;
+        Host.Begin();
         StringWriter output = new StringWriter();
         Console.SetOut(output);
-        Host.Begin();
         foreach (string command in commands)
         {
             Host.Command(command);
@@ -46,6 +47,12 @@ static class Play
         Vector3 before = moved.position;
         Engine.Step();
         return new Vector3(moved.position.x - before.x, moved.position.y - before.y, moved.position.z - before.z);
+    }
+
+    /// <summary>How many printed lines match the pattern whole.</summary>
+    public static int Count(StringWriter log, string line)
+    {
+        return Regex.Matches(log.ToString(), "^" + line + "$", RegexOptions.Multiline).Count;
     }
 
     public static T Find<T>(string name) where T : Component

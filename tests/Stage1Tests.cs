@@ -1,35 +1,29 @@
 // The jobs of stage 1 (GamePlayScene): melody, door leaves, red sensor, passenger, timer scoring and departure.
-using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class Stage1Tests
 {
-    static int Count(System.IO.StringWriter log, string line)
-    {
-        return Regex.Matches(log.ToString(), "^" + line + "$", RegexOptions.Multiline).Count;
-    }
-
     [Fact]
     public void MelodyPlaysOnceThenRepeatsAndStopsForTheAnnouncement()
     {
         var log = Play.Begin("Start", "Start2", "MusicOn", "MusicOn");
-        Assert.Equal(1, Count(log, "♪ melody"));
+        Assert.Equal(1, Play.Count(log, "♪ melody"));
         Host.Command("wait 2");
-        Assert.Equal(2, Count(log, "♪ melody"));
+        Assert.Equal(2, Play.Count(log, "♪ melody"));
         Host.Command("wait 1.8");
-        Assert.Equal(3, Count(log, "♪ melody"));
+        Assert.Equal(3, Play.Count(log, "♪ melody"));
         Host.Command("MusicOff");
         Assert.True(Music.MusicStart);
-        Assert.Equal(1, Count(log, "♪ announce"));
-        Assert.Equal(1, Count(log, @"\(Music: sound stopped\)"));
+        Assert.Equal(1, Play.Count(log, "♪ announce"));
+        Assert.Equal(1, Play.Count(log, @"\(Music: sound stopped\)"));
         Host.Command("MusicOn");
-        Assert.Equal(3, Count(log, "♪ melody"));
+        Assert.Equal(3, Play.Count(log, "♪ melody"));
         Host.Command("wait 8");
         Host.Command("MusicOn");
         Host.Command("wait 2");
-        Assert.Equal(5, Count(log, "♪ melody"));
+        Assert.Equal(5, Play.Count(log, "♪ melody"));
     }
 
     [Fact]
@@ -39,7 +33,7 @@ public class Stage1Tests
         Play.Find<NPC1>("NPC1").enabled = false;
         Transform leaf = GameObject.Find("立方体.015").transform, other = GameObject.Find("立方体.010").transform;
         Host.Command("close");
-        Assert.Equal(1, Count(log, "♪ door"));
+        Assert.Equal(1, Play.Count(log, "♪ door"));
         Assert.Equal(0.005f, Play.Move(leaf).z, 4);
         Assert.Equal(-0.005f, Play.Move(other).z, 4);
         Play.Until(() => DoorMoveCS.DoorClose1);
