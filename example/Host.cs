@@ -22,7 +22,8 @@ public static class Host
 
     public static void Command(string line)
     {
-        string[] words = line.Trim().Split(' ', 2);
+        line = line.Trim();
+        string[] words = line.Split(' ', 2);
         if (words[0] == "wait" && words.Length == 2 && double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds))
         {
             for (int step = (int)Math.Round(seconds / Engine.StepSeconds); step > 0; step--)

@@ -1,4 +1,5 @@
 // The jobs of stage 1 (GamePlayScene): melody, door leaves, red sensor, passenger, timer scoring and departure.
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -8,7 +9,7 @@ public class Stage1Tests
     [Fact]
     public void MelodyPlaysOnceThenRepeatsAndStopsForTheAnnouncement()
     {
-        var log = Play.Begin("Start", "Start2", "MusicOn", "MusicOn");
+        StringWriter log = Play.Begin("Start", "Start2", "MusicOn", "MusicOn");
         Assert.Equal(1, Play.Count(log, "♪ melody"));
         Host.Command("wait 2");
         Assert.Equal(2, Play.Count(log, "♪ melody"));
@@ -29,7 +30,7 @@ public class Stage1Tests
     [Fact]
     public void LeavesSlideShutAndOpenAndEachOpeningCostsThreePoints()
     {
-        var log = Play.Begin("Start", "Start2");
+        StringWriter log = Play.Begin("Start", "Start2");
         Play.Find<NPC1>("NPC1").enabled = false;
         Transform leaf = GameObject.Find("立方体.015").transform, other = GameObject.Find("立方体.010").transform;
         Host.Command("close");

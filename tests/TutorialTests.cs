@@ -1,4 +1,5 @@
 // The jobs of the Tutorial scene: train arrival, the physics doors and the platform passengers.
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -23,7 +24,7 @@ public class TutorialTests
     [Fact]
     public void DoorsMeetToLetTheTrainGoAndReopenOnlyForAPassengerOrTheTKey()
     {
-        var log = Play.Begin("Start", "close", "wait 0.1");
+        StringWriter log = Play.Begin("Start", "close", "wait 0.1");
         Rigidbody door1 = Play.Find<Rigidbody>("Door1"), door2 = Play.Find<Rigidbody>("Door2");
         Assert.True(door1.velocity.z < 0 && door2.velocity.z > 0);
         float closing = door1.velocity.z;
