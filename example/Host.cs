@@ -40,11 +40,11 @@ public static class Host
         }
         else if (line == "look")
         {
-            foreach (GameObject shown in Engine.Objects.Where(o => o.activeInHierarchy))
+            foreach (Transform shown in Shown<Transform>())
             {
                 Renderer renderer = shown.GetComponent<Renderer>();
                 Text text = shown.GetComponent<Text>();
-                Console.WriteLine("  " + shown.name + " at " + shown.transform.position + ", turned " + shown.transform.eulerAngles
+                Console.WriteLine("  " + shown.name + " at " + shown.position + ", turned " + shown.eulerAngles
                     + (renderer != null ? ", colour " + renderer.material.color : "")
                     + (text != null ? ", text \"" + text.text + "\"" : ""));
             }

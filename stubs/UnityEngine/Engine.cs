@@ -169,15 +169,18 @@ namespace UnityEngine
                 && Math.Abs(p.z - q.z) * 2 < a.size.z + b.size.z;
         }
 
+        /// <summary>Each object of the pair hears of the other's collider.</summary>
         static void Trigger((Collider, Collider) pair, string message)
         {
-            foreach (MonoBehaviour behaviour in pair.Item1.gameObject.components.OfType<MonoBehaviour>().ToList())
+            Tell(pair.Item1, message, pair.Item2);
+            Tell(pair.Item2, message, pair.Item1);
+        }
+
+        static void Tell(Collider told, string message, Collider other)
+        {
+            foreach (MonoBehaviour behaviour in told.gameObject.components.OfType<MonoBehaviour>().ToList())
             {
-                Send(behaviour, message, pair.Item2);
-            }
-            foreach (MonoBehaviour behaviour in pair.Item2.gameObject.components.OfType<MonoBehaviour>().ToList())
-            {
-                Send(behaviour, message, pair.Item1);
+                Send(behaviour, message, other);
             }
         }
 
