@@ -16,7 +16,7 @@ public class DoorMoveCS2 : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (this.transform.position.z <= 9.43f && Music.Close == true)
+        if (this.transform.position.z <= 9.53f && Music.Close == true)
         {
             StartClose = true;
             StartOpen = false;

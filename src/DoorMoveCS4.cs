@@ -16,7 +16,7 @@ public class DoorMoveCS4 : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (this.transform.position.z <= 4f && Music.Close == true)
+        if (this.transform.position.z <= 4.1f && Music.Close == true)
         {
             StartClose = true;
             StartOpen = false;

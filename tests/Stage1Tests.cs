@@ -33,6 +33,10 @@ public class Stage1Tests
         StringWriter log = Play.Begin("Start", "Start2");
         Play.Find<NPC1>("NPC1").enabled = false;
         Transform leaf = GameObject.Find("立方体.015").transform, other = GameObject.Find("立方体.010").transform;
+        Transform fourth = GameObject.Find("立方体.017").transform;
+        // A full opening can stop up to a step past the open limit.
+        other.position = new Vector3(other.position.x, other.position.y, 9.432f);
+        fourth.position = new Vector3(fourth.position.x, fourth.position.y, 4.002f);
         Host.Command("close");
         Assert.Equal(1, Play.Count(log, "♪ door"));
         Assert.Equal(0.005f, Play.Move(leaf).z, 4);
@@ -40,6 +44,7 @@ public class Stage1Tests
         Play.Until(() => DoorMoveCS.DoorClose1);
         Host.Command("wait 1");
         Assert.InRange(leaf.position.z, 8.73f, 8.74f);
+        Assert.InRange(fourth.position.z, 3.31f, 3.32f);
         Assert.True(DoorMoveCS.DoorClose1);
         Host.Command("open");
         Host.Command("open");
