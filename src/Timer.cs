@@ -13,7 +13,7 @@ public class Timer : MonoBehaviour
     public static bool TrainMoveGo = false;
     Text TimerText;
     bool Loop = true;
-    bool Temp = true;
+    bool CountScore = true;
     // Use this for initialization
     void Start()
     {
@@ -28,10 +28,10 @@ public class Timer : MonoBehaviour
         {
             StartCoroutine(MoveBack());
         }
-        // Temp makes the score count once. The bonus depends on how far from zero the count is, on
-        // either side. For example, 0 gives +100, 7 or -7 gives +80, 12 gives +50, 20 gives +20,
-        // 28 gives 0, and -31 or below gives -30.
-        if (Temp == true && NPC1.CloseOK == true)
+        // CountScore makes the score count once. The bonus depends on how far from zero the count
+        // is, on either side. For example, 0 gives +100, 7 or -7 gives +80, 12 gives +50, 20 gives
+        // +20, 28 gives 0, and -31 or below gives -30.
+        if (CountScore == true && NPC1.CloseOK == true)
         {
             if (Timer.TimerInt == 0)
             {
@@ -57,7 +57,7 @@ public class Timer : MonoBehaviour
             {
                 Score.ScoreCount += -30;
             }
-            Temp = false;
+            CountScore = false;
         }
         // Started every frame, but the Loop flag lets only one tick run at a time, so TimerInt
         // drops by 1 about once a second and keeps going below zero.
