@@ -8,7 +8,7 @@ public class TrainMove2 : MonoBehaviour
     float MoveSpeed = -0f;
 
     bool Loop = true;
-    bool test = true;
+    bool Braking = true;
     public static bool STOP;
     public static bool GameOver;
 
@@ -119,16 +119,16 @@ public class TrainMove2 : MonoBehaviour
     IEnumerator ESTOP()
     {
         yield return new WaitForSeconds(1);
-        if (test == true)
+        if (Braking == true)
         {
             MoveSpeed += 0.008f;
         }
-        // At zero the speed is clamped, test ends braking, and the ending loads 4 s later.
+        // At zero the speed is clamped, Braking ends, and the ending loads 4 s later.
         if (MoveSpeed >= 0)
         {
             this.transform.Translate(0, 0, 0);
             MoveSpeed = 0;
-            test = false;
+            Braking = false;
             yield return new WaitForSeconds(4);
             SceneManager.LoadScene("EndScene");
         }
