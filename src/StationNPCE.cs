@@ -13,27 +13,28 @@ public class StationNPCE : MonoBehaviour
     {
     }
     bool loop = true;
-    bool loop2 = true;
-    bool loop3 = true;
+    bool signalOnce = true;
+    bool emergencyOnce = true;
     // Update is called once per frame
     void Update()
     {
-        // loop2 makes the signal play only once, even though TimerInt stays at 6 for many frames.
-        if(Timer.TimerInt == 6 && loop2 == true)
+        // signalOnce makes the signal play only once, even though TimerInt stays at 6 for many
+        // frames.
+        if(Timer.TimerInt == 6 && signalOnce == true)
         {
             this.transform.position = new Vector3(-3.37f, 3.95f, -28.32f);
             Debug.Log("test");
             StartCoroutine(StationCloseOK());
-            loop2 = false;
+            signalOnce = false;
         }
 
         if(Music.ESTOP == true)
         {
-            if(loop3 == true)
+            if(emergencyOnce == true)
             {
                 this.transform.position = new Vector3(-3.37f, 3.95f, -28.32f);
                 this.transform.Rotate(0, 0, -155f);
-                loop3 = false;
+                emergencyOnce = false;
             }
             // Started every frame, but E does nothing while a wave is running because loop is
             // false.
