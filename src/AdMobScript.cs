@@ -17,14 +17,12 @@ public class AdMobScript : MonoBehaviour
         if (Score.ScoreCount >= 0)
         {
             ShowBannerView = new BannerView("YOUR_BANNER_AD_UNIT_ID", AdSize.Banner, AdPosition.Top);
-            AdRequest.Builder adRequestBuider = new AdRequest.Builder();
-            request = adRequestBuider.Build();
+            request = new AdRequest.Builder().Build();
         }
         if (Score.ScoreCount <= -1)
         {
             interstitial = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
-            AdRequest.Builder adRequestBuider = new AdRequest.Builder();
-            request = adRequestBuider.Build();
+            request = new AdRequest.Builder().Build();
             // Frees the interstitial once it is closed, so a later scene can build a fresh one.
             interstitial.OnAdClosed += (object handler, System.EventArgs EventArgs) =>
             {
