@@ -24,11 +24,11 @@ public class AdMobScript : MonoBehaviour
             interstitial = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
             request = new AdRequest.Builder().Build();
             // Frees the interstitial once it is closed, so a later scene can build a fresh one.
-            interstitial.OnAdClosed += (object handler, System.EventArgs EventArgs) =>
+            interstitial.OnAdClosed += (object sender, System.EventArgs args) =>
             {
                 interstitial.Destroy();
             };
-            interstitial.OnAdFailedToLoad += (object handler, AdFailedToLoadEventArgs EventArgs) =>
+            interstitial.OnAdFailedToLoad += (object sender, AdFailedToLoadEventArgs args) =>
             {
                 Debug.Log("err!");
                 interstitial.Destroy();
@@ -50,7 +50,7 @@ public class AdMobScript : MonoBehaviour
         }
         if (Score.ScoreCount <= -1)
         {
-            interstitial.OnAdLoaded += (object handler, System.EventArgs EventArgs) =>
+            interstitial.OnAdLoaded += (object sender, System.EventArgs args) =>
             {
                 interstitial.Show();
             };
